@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class booster : MonoBehaviour
+{
+	public float boosterPower;
+
+	/// <summary>
+	/// Pushes every frame the body stays inside, so the boost grows with time spent in the trigger.
+	/// </summary>
+	public void OnTriggerStay(Collider col)
+	{
+		Vector3 forward = default(Vector3);
+		forward = base.transform.forward;
+		((Rigidbody)col.GetComponent(typeof(Rigidbody))).AddForce(forward.normalized * this.boosterPower, ForceMode.Acceleration);
+	}
+
+	public void Main()
+	{
+	}
+}

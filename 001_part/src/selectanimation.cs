@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class selectanimation : MonoBehaviour
+{
+	/// <summary>
+	/// Starts the idle clip on load; the object must have an Animation with that clip.
+	/// </summary>
+	public void Start()
+	{
+		((Animation)base.GetComponent(typeof(Animation))).Play("idle");
+	}
+
+	public void Main()
+	{
+	}
+}

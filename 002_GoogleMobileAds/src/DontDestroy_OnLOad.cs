@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public class DontDestroy_OnLOad : MonoBehaviour
+{
+	private void Start()
+	{
+		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+	}
+}

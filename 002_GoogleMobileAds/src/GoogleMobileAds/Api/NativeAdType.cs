@@ -1,0 +1,13 @@
+using GoogleMobileAds.Common;
+using GoogleMobileAds.iOS;
+
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// Only one value is defined.
+	/// </summary>
+	public enum NativeAdType
+	{
+		CustomTemplate,
+	}
+}
