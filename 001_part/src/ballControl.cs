@@ -174,7 +174,7 @@ public class ballControl : MonoBehaviour
 		if (ballControl.speedX == 0 && ballControl.speedY == 0 && ballControl.speedZ == 0 && !this.outOfCourse)
 		{
 			this.ballMoving = false;
-			if (!GolfGameManager.isInHole && GolfGameManager.playing)
+			if (!game.isInHole && GolfGameManager.playing)
 			{
 				// With no shots left, waits five real seconds after the last hit so a rolling
 				// finish can still drop in before game over.

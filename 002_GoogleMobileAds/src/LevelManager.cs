@@ -61,6 +61,7 @@ public class LevelManager : MonoBehaviour
 
 	public void StartLevel()
 	{
+		base.StartCoroutine(this.startDelay());
 	}
 
 	private IEnumerator startDelay()

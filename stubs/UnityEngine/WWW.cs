@@ -1,0 +1,116 @@
+// Stand-in for Unity's WWW: a real HTTP GET through System.Net.Http, which honours HTTP_PROXY.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW
+	{
+		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+		private readonly Task<byte[]> request;
+
+		public string url;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			this.request = WWW.client.GetByteArrayAsync(url);
+		}
+
+		public bool isDone
+		{
+			get { return this.request.IsCompleted; }
+		}
+
+		public string error
+		{
+			get
+			{
+				if (!this.request.IsCompleted)
+				{
+					return null;
+				}
+				return this.request.IsFaulted ? this.request.Exception.GetBaseException().Message : (this.request.IsCanceled ? "timed out" : null);
+			}
+		}
+
+		public byte[] bytes
+		{
+			get { return this.error == null && this.isDone ? this.request.Result : new byte[0]; }
+		}
+
+		public string text
+		{
+			get { return System.Text.Encoding.UTF8.GetString(this.bytes); }
+		}
+
+		public Texture2D texture
+		{
+			get
+			{
+				byte[] data = this.bytes;
+				bool png = data.Length >= 24 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G';
+				Texture2D t = png ? new Texture2D(data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19], data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23]) : new Texture2D(8, 8);
+				t.name = this.url.Substring(this.url.LastIndexOf('/') + 1);
+				return t;
+			}
+		}
+	}
+}
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult
+	{
+		Failed,
+		Skipped,
+		Finished
+	}
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback;
+	}
+
+	// Stand-in for the Unity Ads service: a supported platform whose videos are ready once initialized; a shown
+	// video reports nextResult (Finished unless the host or a test set another) and then falls back to Finished.
+	public static class Advertisement
+	{
+		public static ShowResult nextResult = ShowResult.Finished;
+
+		public static bool isSupported
+		{
+			get { return true; }
+		}
+
+		public static bool isInitialized;
+
+		public static void Initialize(string appId, bool testMode)
+		{
+			Advertisement.isInitialized = true;
+		}
+
+		public static bool IsReady()
+		{
+			return Advertisement.isInitialized;
+		}
+
+		public static bool IsReady(string zoneId)
+		{
+			return Advertisement.isInitialized;
+		}
+
+		public static void Show(string zoneId, ShowOptions options)
+		{
+			ShowResult result = Advertisement.nextResult;
+			Advertisement.nextResult = ShowResult.Finished;
+			Debug.Log("[Unity Ads] video " + zoneId + " shown: " + result);
+			if (options != null && options.resultCallback != null)
+			{
+				options.resultCallback(result);
+			}
+		}
+	}
+}
