@@ -26,6 +26,7 @@ public class MenuMain : Menu {
 		int loadStore = PlayerPrefs.GetInt ("ShouldLoadStore", 0);
 		if (loadStore == 1) {
 			PlayerPrefs.DeleteKey("ShouldLoadStore");
+			util.loadStore = false;
 			Destroy(this);
 			gameObject.AddComponent<MenuSelection>();
 		}
