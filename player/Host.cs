@@ -214,7 +214,7 @@ public static class Host
 		s.AppendLine(g.name + (g.activeInHierarchy ? " active" : " inactive") + ", tag " + g.tag + ", position " + g.transform.position + ", rotation " + g.transform.eulerAngles);
 		foreach (Component c in g.GetComponents<Component>().Where(c => !(c is Transform)))
 		{
-			IEnumerable<string> fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType.IsValueType || f.FieldType == typeof(string) || typeof(Material).IsAssignableFrom(f.FieldType)).Select(f => f.Name + "=" + (f.GetValue(c) is Material ? Host.Value(((Material)f.GetValue(c)).mainTextureOffset) : Host.Value(f.GetValue(c))));
+			IEnumerable<string> fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType.IsValueType || f.FieldType == typeof(string) || typeof(Material).IsAssignableFrom(f.FieldType)).Select(f => f.Name + "=" + (f.GetValue(c) is Material ? ((Material)f.GetValue(c)).name + " offset " + ((Material)f.GetValue(c)).mainTextureOffset : Host.Value(f.GetValue(c))));
 			s.AppendLine("  " + c.GetType().Name + ": " + string.Join(" ", fields));
 		}
 		return s.ToString();

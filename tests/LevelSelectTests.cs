@@ -58,6 +58,11 @@ public class LevelSelectTests : Play
 		Assert.Single(Engine.objects, g => g.name == "Red(Clone)");
 		this.Run("click Back");
 		Assert.NotNull(Find<MenuMain>("Menu"));
+		Utility.instance.LoadLevel("Level 2");
+		Host.Frames(5);
+		GameObject skin = Engine.objects.Single(g => g.name == "Red(Clone)" && g.activeSelf);
+		Assert.Equal("ball(Clone)", skin.transform.parent.gameObject.name);
+		Assert.False(skin.transform.parent.GetComponent<MeshRenderer>().enabled);
 	}
 
 	[Fact]

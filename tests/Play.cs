@@ -19,9 +19,12 @@ public abstract class Play
 		return screen;
 	}
 
-	protected void Start(string scene = null, bool classic = false)
+	protected void Start(string scene = null, bool classic = false, string prefs = null)
 	{
-		Host.Start(classic, scene, null);
+		ballControl.hitPower = 0f;
+		game.noOfHits = 0;
+		game.menu = game.mainMenu;
+		Host.Start(classic, scene, prefs);
 		UnityEngine.Advertisements.Advertisement.nextResult = UnityEngine.Advertisements.ShowResult.Finished;
 		GoogleMobileAds.Api.InterstitialAd.failLoads = false;
 		Host.Frames(1);
