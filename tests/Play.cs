@@ -24,6 +24,7 @@ public abstract class Play
 		ballControl.hitPower = 0f;
 		game.noOfHits = 0;
 		game.menu = game.mainMenu;
+		Ad.interstitial = null;
 		Host.Start(classic, scene, prefs);
 		UnityEngine.Advertisements.Advertisement.nextResult = UnityEngine.Advertisements.ShowResult.Finished;
 		GoogleMobileAds.Api.InterstitialAd.failLoads = false;
