@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +12,17 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
+	protected static readonly IWebProxy NoServer = Play.ClosedPort();
+
+	private static IWebProxy ClosedPort()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return new WebProxy("http://127.0.0.1:" + port);
+	}
+
 	protected string Run(params string[] commands)
 	{
 		string screen = null;
@@ -25,6 +39,7 @@ public abstract class Play
 		game.noOfHits = 0;
 		game.menu = game.mainMenu;
 		Ad.interstitial = null;
+		HttpClient.DefaultProxy = Play.NoServer;
 		Host.Start(classic, scene, prefs);
 		UnityEngine.Advertisements.Advertisement.nextResult = UnityEngine.Advertisements.ShowResult.Finished;
 		GoogleMobileAds.Api.InterstitialAd.failLoads = false;

@@ -7,8 +7,6 @@ namespace UnityEngine
 {
 	public class WWW
 	{
-		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-
 		private readonly Task<byte[]> request;
 
 		public string url;
@@ -16,12 +14,16 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			this.request = WWW.client.GetByteArrayAsync(url);
+			this.request = new HttpClient { Timeout = TimeSpan.FromSeconds(10) }.GetByteArrayAsync(url);
 		}
 
 		public bool isDone
 		{
-			get { return this.request.IsCompleted; }
+			get
+			{
+				((IAsyncResult)this.request).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10));
+				return this.request.IsCompleted;
+			}
 		}
 
 		public string error
