@@ -83,7 +83,6 @@ public static class Host
 				case "tap":
 					Host.Touch(Host.F(words[1]), Host.F(words[2]), TouchPhase.Began);
 					Host.Touch(Host.F(words[1]), Host.F(words[2]), TouchPhase.Ended);
-					Host.Frames(1);
 					break;
 				case "drag":
 					Host.Touch(Host.F(words[1]), Host.F(words[2]), TouchPhase.Began);
@@ -92,7 +91,6 @@ public static class Host
 						Host.Touch(Host.F(words[1]) + (Host.F(words[3]) - Host.F(words[1])) * i / 20f, Host.F(words[2]) + (Host.F(words[4]) - Host.F(words[2])) * i / 20f, TouchPhase.Moved);
 					}
 					Host.Touch(Host.F(words[3]), Host.F(words[4]), TouchPhase.Ended);
-					Host.Frames(1);
 					break;
 				case "rightclick":
 					Input.mouseButtonsUp.Add(1);
