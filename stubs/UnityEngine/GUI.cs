@@ -112,7 +112,7 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
 			GUIItem last = GUI.items.LastOrDefault();
-			if (last == null || last.kind != "label" || last.text != text)
+			if (last == null || last.kind != "label" || last.text != text || System.Math.Abs(last.rect.x - position.x * GUI.matrix.m00) > 2f || System.Math.Abs(last.rect.y - position.y * GUI.matrix.m11) > 2f)
 			{
 				GUI.Record("label", position, text, style, null);
 			}
