@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled
 	}
@@ -31,9 +30,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None,
-		Escape,
-		Return,
-		Space
+		Escape
 	}
 
 	public static class Input
@@ -97,8 +94,7 @@ namespace UnityEngine
 	public enum CursorLockMode
 	{
 		None,
-		Locked,
-		Confined
+		Locked
 	}
 
 	public static class Cursor

@@ -189,11 +189,6 @@ namespace UnityEngine
 
 		public Color color = Color.white;
 
-		public bool HitTest(Vector3 screenPosition)
-		{
-			return this.pixelInset.Contains(new Vector2(screenPosition.x, screenPosition.y));
-		}
-
 		public bool HitTest(Vector2 screenPosition)
 		{
 			return this.pixelInset.Contains(screenPosition);

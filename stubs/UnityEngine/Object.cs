@@ -39,11 +39,6 @@ namespace UnityEngine
 			return Object.Alive(o);
 		}
 
-		public override string ToString()
-		{
-			return this.name + " (" + this.GetType().Name + ")";
-		}
-
 		public static void Destroy(Object o)
 		{
 			if (o != null)
@@ -125,10 +120,6 @@ namespace UnityEngine
 
 		public Transform transform;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -140,11 +131,6 @@ namespace UnityEngine
 			{
 				Engine.objects.Add(this);
 			}
-		}
-
-		public GameObject gameObject
-		{
-			get { return this; }
 		}
 
 		public bool activeSelf

@@ -8,10 +8,8 @@ namespace UnityEngine
 {
 	public enum ForceMode
 	{
-		Force,
 		Acceleration,
-		Impulse,
-		VelocityChange
+		Impulse
 	}
 
 	public class Rigidbody : Component
@@ -26,21 +24,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			switch (mode)
-			{
-				case ForceMode.Force:
-					this.velocity += force * (Time.deltaTime / this.mass);
-					break;
-				case ForceMode.Acceleration:
-					this.velocity += force * Time.deltaTime;
-					break;
-				case ForceMode.Impulse:
-					this.velocity += force / this.mass;
-					break;
-				default:
-					this.velocity += force;
-					break;
-			}
+			this.velocity += mode == ForceMode.Impulse ? force / this.mass : force * Time.deltaTime;
 		}
 	}
 
