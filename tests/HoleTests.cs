@@ -47,7 +47,9 @@ public class HoleTests : Play
 		Assert.Equal("Level 1", Scene);
 		Assert.False(LevelManager.Instance.isPlaying);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Contains("button \"Start\"", this.Run("click Tap to play"));
+		PlayerPrefs.SetInt("Purchase_No_Ads", 1);
+		Assert.Contains("button \"Start\"", this.Run("click Tap to play", "frames 60"));
+		Assert.False(LevelManager.Instance.isPlaying);
 		Assert.DoesNotContain("Tap to play", this.Run("click Start"));
 		this.Run("frames 40");
 		Assert.Equal(1f, Time.timeScale);
