@@ -28,7 +28,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
-		public string Message;
 	}
 
 	public class CustomNativeEventArgs : EventArgs
@@ -68,7 +67,7 @@ namespace GoogleMobileAds.Api
 					Debug.Log("[AdMob] interstitial failed to load");
 					if (this.OnAdFailedToLoad != null)
 					{
-						this.OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+						this.OnAdFailedToLoad(this, new AdFailedToLoadEventArgs());
 					}
 					return;
 				}

@@ -76,17 +76,11 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-
-		public Collider collider;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-
-		public Vector3 point;
-
-		public float distance;
 	}
 
 	public static class Physics
@@ -152,8 +146,8 @@ namespace UnityEngine
 		private static void Notify(Tuple<Collider, Collider> pair, string message)
 		{
 			bool collision = message == "OnCollisionEnter";
-			object first = collision ? (object)new Collision { gameObject = pair.Item2.gameObject, collider = pair.Item2 } : pair.Item2;
-			object second = collision ? (object)new Collision { gameObject = pair.Item1.gameObject, collider = pair.Item1 } : pair.Item1;
+			object first = collision ? (object)new Collision { gameObject = pair.Item2.gameObject } : pair.Item2;
+			object second = collision ? (object)new Collision { gameObject = pair.Item1.gameObject } : pair.Item1;
 			if (pair.Item1 != null && pair.Item1.gameObject.activeInHierarchy)
 			{
 				Engine.Send(pair.Item1.gameObject, message, new object[] { first }, true);
@@ -192,7 +186,7 @@ namespace UnityEngine
 				if (!inside && near <= far && near < best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = c, distance = near, point = origin + d * near };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
