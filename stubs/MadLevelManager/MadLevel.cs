@@ -11,8 +11,7 @@ namespace MadLevelManager
 		public enum Type
 		{
 			Other,
-			Level,
-			Extra
+			Level
 		}
 
 		public class Entry

@@ -186,16 +186,10 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static Object Load(string path)
-		{
-			Object asset;
-			return Engine.assets.TryGetValue(path, out asset) ? asset : null;
-		}
-
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			Object asset = Resources.Load(path);
-			return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
+			Object asset;
+			return Engine.assets.TryGetValue(path, out asset) && systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
 		}
 	}
 
@@ -245,13 +239,10 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 
-		public int oneShots;
-
 		public string lastOneShot;
 
 		public void PlayOneShot(AudioClip clip)
 		{
-			this.oneShots++;
 			this.lastOneShot = clip != null ? clip.name : null;
 		}
 	}

@@ -34,7 +34,7 @@ namespace UnityEngine
 
 		public static bool quit;
 
-		public static int frame;
+		internal static int frame;
 
 		public static int loadedLevel;
 
