@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -131,6 +132,11 @@ public static class Host
 					}
 					return string.Join("\n", Gizmos.drawn) + "\n" + Host.NewLog();
 				case "ad":
+					if (words[1] == "offline" || words[1] == "online")
+					{
+						InterstitialAd.failLoads = words[1] == "offline";
+						return "interstitial loads " + (InterstitialAd.failLoads ? "fail" : "succeed");
+					}
 					Advertisement.nextResult = words[1] == "skip" ? ShowResult.Skipped : (words[1] == "fail" ? ShowResult.Failed : ShowResult.Finished);
 					return "next video result: " + Advertisement.nextResult;
 				case "quit":

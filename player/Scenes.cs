@@ -305,7 +305,6 @@ public static class Scenes
 	{
 		Scenes.LevelManagerObject();
 		GameObject g = Scenes.Make("GameManager", Vector3.zero);
-		g.AddComponent<AudioSource>();
 		g.AddComponent<DGameManager>().time = 60f;
 		GameObject car = Scenes.Make("Car", Vector3.zero);
 		car.tag = "car";

@@ -27,11 +27,12 @@ public class AdTests : Play
 	}
 
 	[Theory]
-	[InlineData(1, "IVIV")]
-	[InlineData(2, "IIVI")]
-	public void InterstitialsAndVideosTakeTurns(int perVideo, string order)
+	[InlineData(Loading_Manager.AdType.InterstitialAndVideoAds, 1, "IVIV")]
+	[InlineData(Loading_Manager.AdType.InterstitialAndVideoAds, 2, "IIVI")]
+	[InlineData(Loading_Manager.AdType.UnityAdsOnly, 1, "VVVV")]
+	public void AdTypeSetsTheOrderOfAds(Loading_Manager.AdType type, int perVideo, string order)
 	{
-		this.Menu(Loading_Manager.AdType.InterstitialAndVideoAds, perVideo);
+		this.Menu(type, perVideo);
 		Assert.Equal(order, this.ShowAd() + this.ShowAd() + this.ShowAd() + this.ShowAd());
 	}
 
@@ -50,13 +51,14 @@ public class AdTests : Play
 		Assert.Equal("I-", this.ShowAd(1) + this.ShowAd());
 		InterstitialAd.failLoads = true;
 		Utility.instance.LoadLevel("Level 2");
-		Host.Frames(5);
+		Host.Frames(40);
+		int from = Engine.log.Count;
 		Ad.interstitial = null;
 		Ad.RequestInterstitial();
-		Host.Frames(35);
-		Assert.Contains("[AdMob] interstitial failed to load", Engine.log);
-		Assert.True(LevelManager.Instance.isPlaying);
-		Assert.NotNull(Ad.interstitial);
+		Host.Frames(120);
+		Assert.Single(Engine.log.Skip(from), "[AdMob] interstitial failed to load");
+		Assert.False(LevelManager.Instance.isPlaying);
+		Assert.Null(Ad.interstitial);
 		Assert.Equal("-", this.ShowAd(0));
 		this.manager.adType = Loading_Manager.AdType.UnityAdsOnly;
 		Advertisement.nextResult = ShowResult.Skipped;

@@ -93,6 +93,10 @@ public class HoleTests : Play
 		this.Run("tap 880 100", "frames 30");
 		Assert.Equal(3, GolfGameManager.shotsLeft);
 		Assert.Equal(Vector3.zero.ToString(), this.ball.velocity.ToString());
+		this.Run("rightclick");
+		Time.timeScale = 18f;
+		this.Run("tap 880 100", "frames 8");
+		Assert.DoesNotContain(Engine.log, line => line.Contains("IndexOutOfRange"));
 	}
 
 	[Fact]

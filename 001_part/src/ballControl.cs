@@ -204,14 +204,14 @@ public class ballControl : MonoBehaviour
 						// takes two seconds, then it falls back.
 						if (ballControl.hitPower < 18f && !this.powerDown)
 						{
-							ballControl.hitPower += 9 * Time.deltaTime;
+							ballControl.hitPower = Mathf.Clamp(ballControl.hitPower + 9 * Time.deltaTime, 0f, 18f);
 						}
 						else
 						{
 							this.powerDown = true;
 							if ((double)ballControl.hitPower > 0.0 && this.powerDown == flag)
 							{
-								ballControl.hitPower -= 9 * Time.deltaTime;
+								ballControl.hitPower = Mathf.Clamp(ballControl.hitPower - 9 * Time.deltaTime, 0f, 18f);
 							}
 							else
 							{
@@ -243,14 +243,14 @@ public class ballControl : MonoBehaviour
 				{
 					if (ballControl.hitPower < 18f && !this.powerDown)
 					{
-						ballControl.hitPower += 9 * Time.deltaTime;
+						ballControl.hitPower = Mathf.Clamp(ballControl.hitPower + 9 * Time.deltaTime, 0f, 18f);
 					}
 					else
 					{
 						this.powerDown = true;
 						if ((double)ballControl.hitPower > 0.0 && this.powerDown == flag)
 						{
-							ballControl.hitPower -= 9 * Time.deltaTime;
+							ballControl.hitPower = Mathf.Clamp(ballControl.hitPower - 9 * Time.deltaTime, 0f, 18f);
 						}
 						else
 						{

@@ -22,20 +22,20 @@ public class Ad  : MonoBehaviour{
     }
     static void Interstitial_OnAdFailedToLoad(object sender, EventArgs e)
     {
+        bool covered = LM.Black_Screen.activeSelf;
         HideBlackScreen();
-        // RequestInterstitial only builds a new ad while the field is null, so it is cleared
-        // first.
+        // The failed ad is released; ShowInterstitial requests the next one when an ad is due.
+        interstitial.Destroy();
         interstitial = null;
-        RequestInterstitial();
-        // Failure and close both end the same way: the cover is removed, the next ad is requested,
-        // and play resumes.
-        if (LevelManager.Instance)
+        // Play resumes only when the cover was up for an ad.
+        if (covered && LevelManager.Instance)
         { LevelManager.Instance.isPlaying = true; }
     }
 
      static void Interstitial_OnAdClosed(object sender, EventArgs e)
     {
         HideBlackScreen();
+        interstitial.Destroy();
         interstitial = null;
         RequestInterstitial();
         if (LevelManager.Instance)
@@ -131,6 +131,7 @@ public class Ad  : MonoBehaviour{
             {
                 print("interstial is null");
                 HideBlackScreen();
+                RequestInterstitial();
             }
         }
         else

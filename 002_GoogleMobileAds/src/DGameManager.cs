@@ -44,7 +44,7 @@ public class DGameManager : MonoBehaviour
 		this.maxCoins = GameObject.FindGameObjectsWithTag("Coin").Length;
 		this.coins = GameObject.FindGameObjectsWithTag("Coin");
 		base.gameObject.AddComponent<MenuIngame>();
-		base.gameObject.AddComponent<AudioSource>();
+		this.m_audio = base.gameObject.AddComponent<AudioSource>();
 		this.coinPickupSound = (Resources.Load("CoinPickUp", typeof(AudioClip)) as AudioClip);
 		this.crossPromo = (Resources.Load("CrossPromo", typeof(GameObject)) as GameObject);
 	}

@@ -133,7 +133,7 @@ public class Loading_Manager : MonoBehaviour
         }
         else if(adType == AdType.UnityAdsOnly)
         {
-            // Same rotation as the combined mode.
+            // Every play offers a video.
             if (PlayNumber > NumOfInterstitialPerVideoAd)
             {
                 PlayNumber = 0;
@@ -141,7 +141,7 @@ public class Loading_Manager : MonoBehaviour
             }
             else
             {
-                Ad.ShowInterstitial();
+                Show_Skippable_Video_Ad();
              
             }
         }

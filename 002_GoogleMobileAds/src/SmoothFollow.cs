@@ -87,12 +87,12 @@ public class SmoothFollow : MonoBehaviour {
 		if (i < targets.Length && i >= 0 ) {
 			// Snaps only when there was no target, so the first view does not sweep in from the
 			// camera's old place.
+			distance = d;
+			height = h;
 			if (target == null)
 				InstantLookAt (targets [i]);
 
 			target = targets [i];
-			distance = d;
-			height = h;
 		}
 	}
 
