@@ -16,7 +16,7 @@ public class arrow : MonoBehaviour
 
 	public void Start()
 	{
-		this.m_renderer = (Renderer)base.GetComponent(typeof(Renderer));
+		this.m_renderer = base.GetComponent<Renderer>();
 	}
 
 	public void Update()

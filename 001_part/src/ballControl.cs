@@ -74,8 +74,8 @@ public class ballControl : MonoBehaviour
 	public void Start()
 	{
 		this.initUnityAds();
-		this.m_audio = (AudioSource)base.GetComponent(typeof(AudioSource));
-		this.m_rigidbody = (Rigidbody)base.GetComponent(typeof(Rigidbody));
+		this.m_audio = base.GetComponent<AudioSource>();
+		this.m_rigidbody = base.GetComponent<Rigidbody>();
 		this.hitPosition = base.transform.position;
 		GameObject gameObject = GameObject.Find("Shoot");
 		if (gameObject != null)
@@ -168,7 +168,6 @@ public class ballControl : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		bool flag = true;
 		this.CheckSpeed();
 		this.ballMoving = true;
 		if (ballControl.speedX == 0 && ballControl.speedY == 0 && ballControl.speedZ == 0 && !this.outOfCourse)
@@ -209,7 +208,7 @@ public class ballControl : MonoBehaviour
 						else
 						{
 							this.powerDown = true;
-							if ((double)ballControl.hitPower > 0.0 && this.powerDown == flag)
+							if (ballControl.hitPower > 0f && this.powerDown)
 							{
 								ballControl.hitPower = Mathf.Clamp(ballControl.hitPower - 9 * Time.deltaTime, 0f, 18f);
 							}
@@ -248,7 +247,7 @@ public class ballControl : MonoBehaviour
 					else
 					{
 						this.powerDown = true;
-						if ((double)ballControl.hitPower > 0.0 && this.powerDown == flag)
+						if (ballControl.hitPower > 0f && this.powerDown)
 						{
 							ballControl.hitPower = Mathf.Clamp(ballControl.hitPower - 9 * Time.deltaTime, 0f, 18f);
 						}
@@ -266,7 +265,7 @@ public class ballControl : MonoBehaviour
 		{
 			if (this.counter < this.terrainDelay)
 			{
-				this.counter += 1 * Time.deltaTime;
+				this.counter += Time.deltaTime;
 			}
 			else
 			{
@@ -274,15 +273,15 @@ public class ballControl : MonoBehaviour
 				this.counter = 0;
 				base.transform.position = this.hitPosition;
 				this.m_audio.PlayOneShot(this.ahhhhSound);
-				this.m_rigidbody.velocity = new Vector3(0, 0, 0);
+				this.m_rigidbody.velocity = Vector3.zero;
 			}
 		}
 		// Falling below the fall-limit marker resets the ball at once, regardless of delay.
-		if ((double)base.transform.position.y < (double)falllimit.fallLimit)
+		if (base.transform.position.y < falllimit.fallLimit)
 		{
 			base.transform.position = this.hitPosition;
 			this.m_audio.PlayOneShot(this.ahhhhSound);
-			this.m_rigidbody.velocity = new Vector3(0, 0, 0);
+			this.m_rigidbody.velocity = Vector3.zero;
 			this.counter = 0;
 			this.outOfCourse = false;
 		}
@@ -294,7 +293,7 @@ public class ballControl : MonoBehaviour
 		{
 			GUI.skin = this.gSkin;
 			// Draws in a 1024x768 virtual space stretched to the actual screen.
-			GUI.matrix = Matrix4x4.Scale(new Vector3((float)Screen.width / 1024f, (float)Screen.height / 768f, 1f));
+			GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width / 1024f, Screen.height / 768f, 1f));
 			if (this.clicks == 1)
 			{
 				// hitPower is rounded to index pBar, so the array needs at least 19 frames for
@@ -347,7 +346,7 @@ public class ballControl : MonoBehaviour
 			{
 				base.transform.position = this.hitPosition;
 				this.m_audio.PlayOneShot(this.ahhhhSound);
-				this.m_rigidbody.velocity = new Vector3(0, 0, 0);
+				this.m_rigidbody.velocity = Vector3.zero;
 			}
 			else
 			{

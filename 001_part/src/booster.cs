@@ -11,9 +11,8 @@ public class booster : MonoBehaviour
 	/// </summary>
 	public void OnTriggerStay(Collider col)
 	{
-		Vector3 forward = default(Vector3);
-		forward = base.transform.forward;
-		((Rigidbody)col.GetComponent(typeof(Rigidbody))).AddForce(forward.normalized * this.boosterPower, ForceMode.Acceleration);
+		Vector3 forward = base.transform.forward;
+		col.GetComponent<Rigidbody>().AddForce(forward.normalized * this.boosterPower, ForceMode.Acceleration);
 	}
 
 	public void Main()

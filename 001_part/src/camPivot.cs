@@ -43,16 +43,15 @@ public class camPivot : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		this.deltaMouseX = 0;
 		this.deltaMouseX = this.deltaMouseX2 * 4;
 		if (GolfGameManager.playing)
 		{
-			base.transform.position = new Vector3(this.ballObject.transform.position.x, this.ballObject.transform.position.y, this.ballObject.transform.position.z);
-			base.transform.Rotate((float)0, this.deltaMouseX, (float)0);
+			base.transform.position = this.ballObject.transform.position;
+			base.transform.Rotate(0f, this.deltaMouseX, 0f);
 		}
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		// Chooses the shadow mask by what lies straight below the pivot, terrain or course.
-		if (Physics.Raycast(base.transform.position, new Vector3((float)0, -1, (float)0), out raycastHit))
+		if (Physics.Raycast(base.transform.position, Vector3.down, out raycastHit))
 		{
 			if (raycastHit.collider.tag == "terrain" || raycastHit.collider.name == "Terrain")
 			{

@@ -65,9 +65,8 @@ public class game : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = this.minigolfSkin;
-		GUI.matrix = Matrix4x4.Scale(new Vector3((float)Screen.width / this.normalSW, (float)Screen.height / this.normalSH, 1f));
+		GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width / this.normalSW, Screen.height / this.normalSH, 1f));
 		if (menu == mainMenu)
 		{
 			GUI.DrawTexture(new Rect(0, 0, this.normalSW, this.normalSH), mainMenuBack);
@@ -83,7 +82,7 @@ public class game : MonoBehaviour
 		}
 		if (menu == scoreMenu)
 		{
-			GUI.DrawTexture(new Rect((float)((1024 - totalScoreTex.width) / 2), (float)((768 - totalScoreTex.height) / 2), (float)totalScoreTex.width, (float)totalScoreTex.height), totalScoreTex);
+			GUI.DrawTexture(new Rect((1024 - totalScoreTex.width) / 2, (768 - totalScoreTex.height) / 2, totalScoreTex.width, totalScoreTex.height), totalScoreTex);
 			GUI.Label(new Rect(480f, 397f, 60f, 30f), RuntimeServices.op_Addition(string.Empty, totalGameScore), "gametotal");
 			if (GUI.Button(new Rect(395f, 460f, 236f, 35f), string.Empty, "mainmenu"))
 			{
@@ -101,8 +100,8 @@ public class game : MonoBehaviour
 		// In-play HUD shows par, hits, hole number and score against par.
 		if (menu == gameMenu && !isInHole)
 		{
-			GUI.DrawTexture(new Rect(0f, (float)(768 - parHits.height), (float)parHits.width, (float)parHits.height), this.parHits);
-			GUI.DrawTexture(new Rect((float)(1024 - holeTotal.width), (float)(768 - holeTotal.height), (float)holeTotal.width, (float)holeTotal.height), this.holeTotal);
+			GUI.DrawTexture(new Rect(0f, 768 - parHits.height, parHits.width, parHits.height), this.parHits);
+			GUI.DrawTexture(new Rect(1024 - holeTotal.width, 768 - holeTotal.height, holeTotal.width, holeTotal.height), this.holeTotal);
 			GUI.Label(new Rect(85f, 700f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[this.curentHole]), "score");
 			GUI.Label(new Rect(85f, 731f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, noOfHits), "score");
 			GUI.Label(new Rect(898f, 700f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.curentHole), "score");
@@ -110,12 +109,12 @@ public class game : MonoBehaviour
 		}
 		// Scorecard after holing out; totalGameScore is rebuilt from zero each GUI pass so it
 		// never accumulates twice.
-		if (isInHole == flag && menu == gameMenu)
+		if (isInHole && menu == gameMenu)
 		{
 			this.totalGameScore = 0;
 			Cursor.lockState = CursorLockMode.None;
 			Cursor.visible = true;
-			GUI.DrawTexture(new Rect((float)((1024 - scores9.width) / 2), 100f, (float)scores9.width, (float)scores9.height), scores9);
+			GUI.DrawTexture(new Rect((1024 - scores9.width) / 2, 100f, scores9.width, scores9.height), scores9);
 			// Each column appears only for holes already reached; at most nine are drawn.
 			if (this.curentHole > 0)
 			{
@@ -222,9 +221,8 @@ public class game : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		bool flag = true;
 		this.holeTotalScore = noOfHits - this.holes[this.curentHole];
-		if (isInHole == flag)
+		if (isInHole)
 		{
 			this.holesTotal[this.curentHole] = this.holeTotalScore;
 			this.holesHits[this.curentHole] = noOfHits;

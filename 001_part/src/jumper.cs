@@ -11,9 +11,7 @@ public class jumper : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter(Collider col)
 	{
-		Vector3 vector = default(Vector3);
-		vector = new Vector3((float)0, 1, (float)0);
-		((Rigidbody)col.GetComponent(typeof(Rigidbody))).AddForce(vector * this.jumpPower, ForceMode.Impulse);
+		col.GetComponent<Rigidbody>().AddForce(Vector3.up * this.jumpPower, ForceMode.Impulse);
 	}
 
 	public void Main()

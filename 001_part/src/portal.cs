@@ -12,21 +12,16 @@ public class portal : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter(Collider col)
 	{
-		GameObject[] array = null;
-		Vector3 forward = default(Vector3);
-		Vector3 position = default(Vector3);
-		Rigidbody rigidbody = null;
-		rigidbody = (Rigidbody)col.GetComponent(typeof(Rigidbody));
-		array = GameObject.FindGameObjectsWithTag("portalexit");
+		Rigidbody rigidbody = col.GetComponent<Rigidbody>();
+		GameObject[] exits = GameObject.FindGameObjectsWithTag("portalexit");
 		// With no exits tagged, the ball passes through unchanged.
-		if (array.Length > 0)
+		if (exits.Length > 0)
 		{
-			int num = default(int);
-			num = UnityEngine.Random.Range(0, array.Length);
-			position = array[num].transform.position;
-			forward = array[num].transform.forward;
-			rigidbody.velocity = new Vector3((float)0, (float)0, (float)0);
-			col.transform.position = position + new Vector3((float)0, 0.2f, (float)0);
+			int exit = UnityEngine.Random.Range(0, exits.Length);
+			Vector3 position = exits[exit].transform.position;
+			Vector3 forward = exits[exit].transform.forward;
+			rigidbody.velocity = Vector3.zero;
+			col.transform.position = position + new Vector3(0f, 0.2f, 0f);
 			rigidbody.AddForce(forward * this.portalSpeed, ForceMode.Impulse);
 		}
 	}

@@ -9,7 +9,7 @@ public class selectanimation : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		((Animation)base.GetComponent(typeof(Animation))).Play("idle");
+		base.GetComponent<Animation>().Play("idle");
 	}
 
 	public void Main()

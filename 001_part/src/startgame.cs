@@ -16,11 +16,11 @@ public class startgame : MonoBehaviour
 	{
 		if (GameObject.FindWithTag("game") == null)
 		{
-			UnityEngine.Object.Instantiate(this.game, new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.game, Vector3.zero, Quaternion.identity);
 		}
 		if (GameObject.FindWithTag("music") == null)
 		{
-			UnityEngine.Object.Instantiate(this.music, new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.music, Vector3.zero, Quaternion.identity);
 		}
 	}
 

@@ -61,6 +61,16 @@ namespace UnityEngine
 			get { return new Vector3(0f, 0f, 1f); }
 		}
 
+		public static Vector3 up
+		{
+			get { return new Vector3(0f, 1f, 0f); }
+		}
+
+		public static Vector3 down
+		{
+			get { return new Vector3(0f, -1f, 0f); }
+		}
+
 		public float magnitude
 		{
 			get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y + this.z * this.z); }
