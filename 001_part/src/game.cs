@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -83,7 +82,7 @@ public class game : MonoBehaviour
 		if (menu == scoreMenu)
 		{
 			GUI.DrawTexture(new Rect((1024 - totalScoreTex.width) / 2, (768 - totalScoreTex.height) / 2, totalScoreTex.width, totalScoreTex.height), totalScoreTex);
-			GUI.Label(new Rect(480f, 397f, 60f, 30f), RuntimeServices.op_Addition(string.Empty, totalGameScore), "gametotal");
+			GUI.Label(new Rect(480f, 397f, 60f, 30f), string.Empty + totalGameScore, "gametotal");
 			if (GUI.Button(new Rect(395f, 460f, 236f, 35f), string.Empty, "mainmenu"))
 			{
 				Application.LoadLevel(0);
@@ -102,10 +101,10 @@ public class game : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(0f, 768 - parHits.height, parHits.width, parHits.height), this.parHits);
 			GUI.DrawTexture(new Rect(1024 - holeTotal.width, 768 - holeTotal.height, holeTotal.width, holeTotal.height), this.holeTotal);
-			GUI.Label(new Rect(85f, 700f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[this.curentHole]), "score");
-			GUI.Label(new Rect(85f, 731f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, noOfHits), "score");
-			GUI.Label(new Rect(898f, 700f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.curentHole), "score");
-			GUI.Label(new Rect(898f, 731f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holeTotalScore), "score");
+			GUI.Label(new Rect(85f, 700f, 40f, 30f), string.Empty + holes[this.curentHole], "score");
+			GUI.Label(new Rect(85f, 731f, 40f, 30f), string.Empty + noOfHits, "score");
+			GUI.Label(new Rect(898f, 700f, 40f, 30f), string.Empty + this.curentHole, "score");
+			GUI.Label(new Rect(898f, 731f, 40f, 30f), string.Empty + this.holeTotalScore, "score");
 		}
 		// Scorecard after holing out; totalGameScore is rebuilt from zero each GUI pass so it
 		// never accumulates twice.
@@ -118,57 +117,57 @@ public class game : MonoBehaviour
 			// Each column appears only for holes already reached; at most nine are drawn.
 			if (this.curentHole > 0)
 			{
-				GUI.Label(new Rect(235f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[1]), "par");
-				GUI.Label(new Rect(235f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[1]), "hits");
-				GUI.Label(new Rect(235f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[1]), "total");
+				GUI.Label(new Rect(235f, 202f, 40f, 30f), string.Empty + holes[1], "par");
+				GUI.Label(new Rect(235f, 251f, 40f, 30f), string.Empty + this.holesHits[1], "hits");
+				GUI.Label(new Rect(235f, 300f, 40f, 30f), string.Empty + this.holesTotal[1], "total");
 			}
 			if (this.curentHole > 1)
 			{
-				GUI.Label(new Rect(299f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[2]), "par");
-				GUI.Label(new Rect(299f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[2]), "hits");
-				GUI.Label(new Rect(299f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[2]), "total");
+				GUI.Label(new Rect(299f, 202f, 40f, 30f), string.Empty + holes[2], "par");
+				GUI.Label(new Rect(299f, 251f, 40f, 30f), string.Empty + this.holesHits[2], "hits");
+				GUI.Label(new Rect(299f, 300f, 40f, 30f), string.Empty + this.holesTotal[2], "total");
 			}
 			if (this.curentHole > 2)
 			{
-				GUI.Label(new Rect(363f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[3]), "par");
-				GUI.Label(new Rect(363f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[3]), "hits");
-				GUI.Label(new Rect(363f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[3]), "total");
+				GUI.Label(new Rect(363f, 202f, 40f, 30f), string.Empty + holes[3], "par");
+				GUI.Label(new Rect(363f, 251f, 40f, 30f), string.Empty + this.holesHits[3], "hits");
+				GUI.Label(new Rect(363f, 300f, 40f, 30f), string.Empty + this.holesTotal[3], "total");
 			}
 			if (this.curentHole > 3)
 			{
-				GUI.Label(new Rect(427f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[4]), "par");
-				GUI.Label(new Rect(427f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[4]), "hits");
-				GUI.Label(new Rect(427f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[4]), "total");
+				GUI.Label(new Rect(427f, 202f, 40f, 30f), string.Empty + holes[4], "par");
+				GUI.Label(new Rect(427f, 251f, 40f, 30f), string.Empty + this.holesHits[4], "hits");
+				GUI.Label(new Rect(427f, 300f, 40f, 30f), string.Empty + this.holesTotal[4], "total");
 			}
 			if (this.curentHole > 4)
 			{
-				GUI.Label(new Rect(491f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[5]), "par");
-				GUI.Label(new Rect(491f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[5]), "hits");
-				GUI.Label(new Rect(491f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[5]), "total");
+				GUI.Label(new Rect(491f, 202f, 40f, 30f), string.Empty + holes[5], "par");
+				GUI.Label(new Rect(491f, 251f, 40f, 30f), string.Empty + this.holesHits[5], "hits");
+				GUI.Label(new Rect(491f, 300f, 40f, 30f), string.Empty + this.holesTotal[5], "total");
 			}
 			if (this.curentHole > 5)
 			{
-				GUI.Label(new Rect(555f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[6]), "par");
-				GUI.Label(new Rect(555f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[6]), "hits");
-				GUI.Label(new Rect(555f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[6]), "total");
+				GUI.Label(new Rect(555f, 202f, 40f, 30f), string.Empty + holes[6], "par");
+				GUI.Label(new Rect(555f, 251f, 40f, 30f), string.Empty + this.holesHits[6], "hits");
+				GUI.Label(new Rect(555f, 300f, 40f, 30f), string.Empty + this.holesTotal[6], "total");
 			}
 			if (this.curentHole > 6)
 			{
-				GUI.Label(new Rect(619f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[7]), "par");
-				GUI.Label(new Rect(619f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[7]), "hits");
-				GUI.Label(new Rect(619f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[7]), "total");
+				GUI.Label(new Rect(619f, 202f, 40f, 30f), string.Empty + holes[7], "par");
+				GUI.Label(new Rect(619f, 251f, 40f, 30f), string.Empty + this.holesHits[7], "hits");
+				GUI.Label(new Rect(619f, 300f, 40f, 30f), string.Empty + this.holesTotal[7], "total");
 			}
 			if (this.curentHole > 7)
 			{
-				GUI.Label(new Rect(683f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[8]), "par");
-				GUI.Label(new Rect(683f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[8]), "hits");
-				GUI.Label(new Rect(683f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[8]), "total");
+				GUI.Label(new Rect(683f, 202f, 40f, 30f), string.Empty + holes[8], "par");
+				GUI.Label(new Rect(683f, 251f, 40f, 30f), string.Empty + this.holesHits[8], "hits");
+				GUI.Label(new Rect(683f, 300f, 40f, 30f), string.Empty + this.holesTotal[8], "total");
 			}
 			if (this.curentHole > 8)
 			{
-				GUI.Label(new Rect(747f, 202f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, holes[9]), "par");
-				GUI.Label(new Rect(747f, 251f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesHits[9]), "hits");
-				GUI.Label(new Rect(747f, 300f, 40f, 30f), RuntimeServices.op_Addition(string.Empty, this.holesTotal[9]), "total");
+				GUI.Label(new Rect(747f, 202f, 40f, 30f), string.Empty + holes[9], "par");
+				GUI.Label(new Rect(747f, 251f, 40f, 30f), string.Empty + this.holesHits[9], "hits");
+				GUI.Label(new Rect(747f, 300f, 40f, 30f), string.Empty + this.holesTotal[9], "total");
 			}
 			// Sums per-hole totals relative to par, for example par 3 and 2 with 4 and 2 hits
 			// gives 1.
@@ -176,7 +175,7 @@ public class game : MonoBehaviour
 			{
 				this.totalGameScore += this.holesTotal[i];
 			}
-			GUI.Label(new Rect(812f, 300f, 60f, 30f), RuntimeServices.op_Addition(string.Empty, this.totalGameScore), "gametotal");
+			GUI.Label(new Rect(812f, 300f, 60f, 30f), string.Empty + this.totalGameScore, "gametotal");
 			if (this.curentHole < this.noOfHoles)
 			{
 				if (GUI.Button(new Rect(130f, 370f, 236f, 35f), string.Empty, "mainmenu"))
