@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class BallSkinChanger : MonoBehaviour
@@ -10,15 +9,14 @@ public class BallSkinChanger : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = GameObject.FindGameObjectWithTag("ball");
-		string @string = PlayerPrefs.GetString("SelectedBall");
-		if (gameObject != null)
+		GameObject ball = GameObject.FindGameObjectWithTag("ball");
+		string selectedBall = PlayerPrefs.GetString("SelectedBall");
+		if (ball != null)
 		{
-			UnityEngine.Object original = Resources.Load("Balls/" + @string, typeof(GameObject));
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(original, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
-			MeshRenderer component = gameObject.GetComponent<MeshRenderer>();
-			component.enabled = false;
-			gameObject2.transform.parent = gameObject.transform;
+			UnityEngine.Object skinPrefab = Resources.Load("Balls/" + selectedBall, typeof(GameObject));
+			GameObject skin = UnityEngine.Object.Instantiate(skinPrefab, ball.transform.position, ball.transform.rotation) as GameObject;
+			ball.GetComponent<MeshRenderer>().enabled = false;
+			skin.transform.parent = ball.transform;
 		}
 	}
 }

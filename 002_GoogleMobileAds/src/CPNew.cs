@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using System.Xml;
 using UnityEngine;
 
@@ -45,7 +44,6 @@ public class CPNew : MonoBehaviour
 
 	private IEnumerator Start()
 	{
-		this.hide = true;
 		this.hide = false;
 		WWW www;
 		if (Application.platform == RuntimePlatform.Android)
@@ -81,15 +79,14 @@ public class CPNew : MonoBehaviour
 			Debug.Log("ERROR: " + www.error);
 		}
 		yield return null;
-		yield break;
 	}
 
 	private void ProcessGames(XmlNodeList nodes)
 	{
-		double num = Math.Floor((double)UnityEngine.Random.Range(1f, 3.99f));
+		double pickedId = Math.Floor(UnityEngine.Random.Range(1f, 3.99f));
 		foreach (XmlNode xmlNode in nodes)
 		{
-			if (num == Convert.ToInt16(xmlNode.Attributes.GetNamedItem("id").Value))
+			if (pickedId == Convert.ToInt16(xmlNode.Attributes.GetNamedItem("id").Value))
 			{
 				this.promoText = xmlNode.SelectSingleNode("promoText").InnerText;
 				this.thumbURL = xmlNode.SelectSingleNode("thumbURL").InnerText;
@@ -106,7 +103,6 @@ public class CPNew : MonoBehaviour
 		yield return www;
 		this.image = www.texture;
 		this.loaded = true;
-		yield break;
 	}
 
 	private void OnGUI()
@@ -114,19 +110,19 @@ public class CPNew : MonoBehaviour
 		if (Utility.instance != null && !Utility.instance.loading && this.loaded && !this.hide)
 		{
 			GUI.skin = this.gS;
-			GUI.skin.label.fontSize = (int)(0.0225f * (float)Screen.width);
-			Rect position = new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.4f, (float)Screen.width * 0.25f, (float)Screen.width * 0.3f);
+			GUI.skin.label.fontSize = (int)(0.0225f * Screen.width);
+			Rect position = new Rect(Screen.width * 0.02f, Screen.height * 0.4f, Screen.width * 0.25f, Screen.width * 0.3f);
 			if (GUI.Button(position, string.Empty))
 			{
 				Application.OpenURL(this.link);
 			}
 			GUI.DrawTexture(position, this.background);
-			position.x += 0.025f * (float)Screen.width;
-			position.y += (float)Screen.width * 0.02f;
-			position.height = (float)Screen.width * 0.05f;
-			position.width = (float)Screen.width * 0.2f;
+			position.x += 0.025f * Screen.width;
+			position.y += Screen.width * 0.02f;
+			position.height = Screen.width * 0.05f;
+			position.width = Screen.width * 0.2f;
 			this.OutlinedText(position, this.text);
-			position.y += (float)Screen.width * 0.05f;
+			position.y += Screen.width * 0.05f;
 			position.height = position.width;
 			GUI.DrawTexture(position, this.image);
 		}
@@ -143,15 +139,15 @@ public class CPNew : MonoBehaviour
 
 	public void DrawOutline(Rect r, string text)
 	{
-		int num = 1;
-		r.x -= (float)num;
+		int border = 1;
+		r.x -= border;
 		GUI.Label(r, text);
-		r.x += (float)(num * 2);
+		r.x += border * 2;
 		GUI.Label(r, text);
-		r.x -= (float)num;
-		r.y -= (float)num;
+		r.x -= border;
+		r.y -= border;
 		GUI.Label(r, text);
-		r.y += (float)(num * 2);
+		r.y += border * 2;
 		GUI.Label(r, text);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class JoystickCS : MonoBehaviour
@@ -55,12 +54,12 @@ public class JoystickCS : MonoBehaviour
 	{
 		this.gui = base.GetComponent<GUITexture>();
 		Rect pixelInset = this.gui.pixelInset;
-		pixelInset.width = pixelInset.width * (float)Screen.width * 0.001f;
-		pixelInset.height = pixelInset.height * (float)Screen.width * 0.001f;
+		pixelInset.width = pixelInset.width * Screen.width * 0.001f;
+		pixelInset.height = pixelInset.height * Screen.width * 0.001f;
 		this.gui.pixelInset = pixelInset;
 		this.defaultRect = pixelInset;
-		this.defaultRect.x += base.transform.position.x * (float)Screen.width;
-		this.defaultRect.y += base.transform.position.y * (float)Screen.height;
+		this.defaultRect.x += base.transform.position.x * Screen.width;
+		this.defaultRect.y += base.transform.position.y * Screen.height;
 		Vector3 position = base.transform.position;
 		position.x = 0f;
 		position.y = 0f;
@@ -143,20 +142,20 @@ public class JoystickCS : MonoBehaviour
 			for (int i = 0; i < touchCount; i++)
 			{
 				Touch touch = Input.GetTouch(i);
-				Vector2 a = touch.position - this.guiTouchOffset;
-				bool flag = false;
+				Vector2 guiTouchPos = touch.position - this.guiTouchOffset;
+				bool touched = false;
 				if (this.touchPad)
 				{
 					if (this.touchZone.Contains(touch.position))
 					{
-						flag = true;
+						touched = true;
 					}
 				}
 				else if (this.gui.HitTest(touch.position))
 				{
-					flag = true;
+					touched = true;
 				}
-				if (flag && (this.lastFingerId == -1 || this.lastFingerId != touch.fingerId))
+				if (touched && (this.lastFingerId == -1 || this.lastFingerId != touch.fingerId))
 				{
 					if (this.touchPad)
 					{
@@ -202,10 +201,10 @@ public class JoystickCS : MonoBehaviour
 					else
 					{
 						Rect pixelInset = this.gui.pixelInset;
-						pixelInset.x = Mathf.Clamp(a.x, this.guiBoundary.min.x, this.guiBoundary.max.x);
+						pixelInset.x = Mathf.Clamp(guiTouchPos.x, this.guiBoundary.min.x, this.guiBoundary.max.x);
 						if (this.useY)
 						{
-							pixelInset.y = Mathf.Clamp(a.y, this.guiBoundary.min.y, this.guiBoundary.max.y);
+							pixelInset.y = Mathf.Clamp(guiTouchPos.y, this.guiBoundary.min.y, this.guiBoundary.max.y);
 						}
 						this.gui.pixelInset = pixelInset;
 					}
@@ -224,23 +223,23 @@ public class JoystickCS : MonoBehaviour
 				this.position.y = (this.gui.pixelInset.y + this.guiTouchOffset.y - this.guiCenter.y) / this.guiTouchOffset.y;
 			}
 		}
-		float num = Mathf.Abs(this.position.x);
-		float num2 = Mathf.Abs(this.position.y);
-		if (num < this.deadZone.x)
+		float absoluteX = Mathf.Abs(this.position.x);
+		float absoluteY = Mathf.Abs(this.position.y);
+		if (absoluteX < this.deadZone.x)
 		{
 			this.position.x = 0f;
 		}
 		else if (this.normalize)
 		{
-			this.position.x = Mathf.Sign(this.position.x) * (num - this.deadZone.x) / (1f - this.deadZone.x);
+			this.position.x = Mathf.Sign(this.position.x) * (absoluteX - this.deadZone.x) / (1f - this.deadZone.x);
 		}
-		if (num2 < this.deadZone.y)
+		if (absoluteY < this.deadZone.y)
 		{
 			this.position.y = 0f;
 		}
 		else if (this.normalize)
 		{
-			this.position.y = Mathf.Sign(this.position.y) * (num2 - this.deadZone.y) / (1f - this.deadZone.y);
+			this.position.y = Mathf.Sign(this.position.y) * (absoluteY - this.deadZone.y) / (1f - this.deadZone.y);
 		}
 	}
 }

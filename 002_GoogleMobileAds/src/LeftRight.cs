@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class LeftRight : MonoBehaviour
@@ -28,11 +27,11 @@ public class LeftRight : MonoBehaviour
 
 	private void Start()
 	{
-		this.widthC = (float)Screen.width * this.width;
-		this.xC = (float)Screen.width * this.x;
-		this.yC = (float)Screen.height - this.widthC * 2f;
-		this.rLeft = new Rect(this.xC, (float)Screen.height - (this.yC + this.widthC), this.widthC, this.widthC);
-		this.rRight = new Rect(this.xC + this.widthC * 2f, (float)Screen.height - (this.yC + this.widthC), this.widthC, this.widthC);
+		this.widthC = Screen.width * this.width;
+		this.xC = Screen.width * this.x;
+		this.yC = Screen.height - this.widthC * 2f;
+		this.rLeft = new Rect(this.xC, Screen.height - (this.yC + this.widthC), this.widthC, this.widthC);
+		this.rRight = new Rect(this.xC + this.widthC * 2f, Screen.height - (this.yC + this.widthC), this.widthC, this.widthC);
 	}
 
 	private void Update()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -53,8 +52,7 @@ public class LevelManager : MonoBehaviour
 	{
 		if (MenuIngame.Instance != null && !MenuIngame.Instance.music.activeSelf)
 		{
-			AudioSource component = MenuIngame.Instance.music.GetComponent<AudioSource>();
-			component.volume = 0.4f;
+			MenuIngame.Instance.music.GetComponent<AudioSource>().volume = 0.4f;
 			MenuIngame.Instance.music.SetActive(true);
 		}
 	}
@@ -71,15 +69,13 @@ public class LevelManager : MonoBehaviour
 		AudioSource source = MenuIngame.Instance.music.GetComponent<AudioSource>();
 		source.volume = 0.4f;
 		MenuIngame.Instance.music.SetActive(true);
-		yield break;
 	}
 
 	private void RequestInterstitial()
 	{
-		string adUnitId = this.adUnitIdAndroid;
-		this.interstitial = new InterstitialAd(adUnitId);
-		this.interstitial.OnAdLoaded += new EventHandler<EventArgs>(this.HandleAdLoaded);
-		this.interstitial.OnAdClosed += new EventHandler<EventArgs>(this.HandleAdClosed);
+		this.interstitial = new InterstitialAd(this.adUnitIdAndroid);
+		this.interstitial.OnAdLoaded += this.HandleAdLoaded;
+		this.interstitial.OnAdClosed += this.HandleAdClosed;
 		AdRequest adRequest = new AdRequest.Builder().AddTestDevice("SIMULATOR").Build();
 		this.interstitial.LoadAd(adRequest);
 	}
@@ -100,7 +96,7 @@ public class LevelManager : MonoBehaviour
 		}
 		this.LoadAdOverlay.SetActive(false);
 		this.isPlaying = true;
-		this.interstitial.OnAdClosed -= new EventHandler<EventArgs>(this.HandleAdClosed);
+		this.interstitial.OnAdClosed -= this.HandleAdClosed;
 	}
 
 	public void ShowInterstitialAd()
@@ -128,7 +124,6 @@ public class LevelManager : MonoBehaviour
 			yield return new WaitForSeconds(0f);
 			this.interstitial.Show();
 		}
-		yield break;
 	}
 
 	private void OnDestroy()

@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Runtime.CompilerServices;
 using MadLevelManager;
 using UnityEngine;
 
@@ -18,6 +17,5 @@ public class MGLoadingManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		MadLevel.Continue();
-		yield break;
 	}
 }

@@ -40,7 +40,7 @@ public class Utility : MonoBehaviour
 		public bool loadStore;
 
 		bool loadingAd = false;
-		float t, t2;
+		float adWaitStart, adWaitTime;
 
 		public bool showAdAfterNextLoad;
 
@@ -60,9 +60,9 @@ public class Utility : MonoBehaviour
 						// because timeScale 0 stops Time.time, and the wait gives up after 5 s.
 						Time.timeScale = 0;
 						
-						t2 = Time.realtimeSinceStartup - t;
+						adWaitTime = Time.realtimeSinceStartup - adWaitStart;
 						
-						if (Time.realtimeSinceStartup - t > 5) {
+						if (Time.realtimeSinceStartup - adWaitStart > 5) {
 								
 								loadingAd = false;						
 								loading = false;
@@ -147,13 +147,13 @@ public class Utility : MonoBehaviour
 						Destroy (selectedObject);
 				}
 				
-				GameObject newO = Instantiate (g) as GameObject;
+				GameObject copy = Instantiate (g) as GameObject;
 				// The copy survives scene loads and stays inactive until used. The source's name
 				// is saved so Selector.Start can find it again.
-				DontDestroyOnLoad (newO);
-				newO.SetActive (false);
+				DontDestroyOnLoad (copy);
+				copy.SetActive (false);
 				
-				selectedObject = newO;
+				selectedObject = copy;
 
 				PlayerPrefs.SetString ("SelectedBall", g.name);
 		}
@@ -232,7 +232,7 @@ public class Utility : MonoBehaviour
 				loading = true;
 				
 				// Start time for the 5 s timeout checked in Update.
-				t = Time.realtimeSinceStartup;
+				adWaitStart = Time.realtimeSinceStartup;
 				
 				ShowInterstitial ();
 				
