@@ -18,9 +18,8 @@ public class MuteButton : Menu
 				buttonUnmute = Resources.Load ("NoSound", typeof(Texture2D)) as Texture2D;
 				tex = buttonMute;
 
-				// A value of -1 matches SleepTimeout.NeverSleep, so the screen does not dim during
-				// play.
-				Screen.sleepTimeout = -1;
+				// The screen does not dim during play.
+				Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 
 		void Update ()
