@@ -85,10 +85,10 @@ public class SmoothFollow : MonoBehaviour {
 	{
 		// An out-of-range index is ignored and leaves everything unchanged.
 		if (i < targets.Length && i >= 0 ) {
-			// Snaps only when there was no target, so the first view does not sweep in from the
-			// camera's old place.
 			distance = d;
 			height = h;
+			// Snaps only when there was no target, so the first view does not sweep in from the
+			// camera's old place.
 			if (target == null)
 				InstantLookAt (targets [i]);
 
