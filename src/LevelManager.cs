@@ -66,8 +66,7 @@ public class LevelManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		this.isPlaying = true;
-		AudioSource source = MenuIngame.Instance.music.GetComponent<AudioSource>();
-		source.volume = 0.4f;
+		MenuIngame.Instance.music.GetComponent<AudioSource>().volume = 0.4f;
 		MenuIngame.Instance.music.SetActive(true);
 	}
 

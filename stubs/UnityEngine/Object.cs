@@ -303,11 +303,6 @@ namespace UnityEngine
 			return this.gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return this.gameObject.GetComponent(type);
-		}
-
 		public void SendMessage(string methodName)
 		{
 			this.gameObject.SendMessage(methodName);
